@@ -102,3 +102,64 @@ CREATE TABLE IF NOT EXISTS scm_return_line (
     CD_SHOP VARCHAR(20),
     PRIMARY KEY (NO_SCMRT, NO_SCMRTSUB)
 ) DEFAULT CHARSET = utf8mb4;
+
+-- Accounts of sign-in, of the supplier accounts and of the password change.
+CREATE TABLE IF NOT EXISTS user_account (
+    CD_CORP VARCHAR(20) NOT NULL,
+    ID_USER VARCHAR(50) NOT NULL,
+    TX_PASSWD VARCHAR(100) COLLATE utf8mb4_bin,
+    NM_USER VARCHAR(100),
+    GB_USER VARCHAR(10),
+    CD_DEPT VARCHAR(20),
+    CD_STORE VARCHAR(20),
+    NM_STORE VARCHAR(100),
+    NO_SABUN VARCHAR(20),
+    PRIMARY KEY (CD_CORP, ID_USER)
+) DEFAULT CHARSET = utf8mb4;
+
+CREATE TABLE IF NOT EXISTS login_history (
+    ID_USER VARCHAR(50),
+    TX_IP VARCHAR(50),
+    TX_AGENT VARCHAR(500),
+    TX_CULTURE VARCHAR(20),
+    DT_LOGIN DATETIME NOT NULL
+) DEFAULT CHARSET = utf8mb4;
+
+CREATE TABLE IF NOT EXISTS notice (
+    NO_WRITE VARCHAR(20) NOT NULL PRIMARY KEY,
+    CD_BSPL VARCHAR(20),
+    GB_NOTICE INT,
+    CK_NOTICE INT,
+    TX_TITLE VARCHAR(200),
+    TX_CONTENT TEXT,
+    NM_USER VARCHAR(100),
+    DT_WRITE VARCHAR(8),
+    CD_WRITER VARCHAR(50),
+    GB_USER VARCHAR(10)
+) DEFAULT CHARSET = utf8mb4;
+
+CREATE TABLE IF NOT EXISTS menu (
+    gm_code VARCHAR(20) NOT NULL PRIMARY KEY,
+    gm_formid VARCHAR(50),
+    gm_directory VARCHAR(50),
+    gm_name VARCHAR(100),
+    gm_pacode VARCHAR(20),
+    gm_chk_use INT NOT NULL DEFAULT 1,
+    gm_dr INT NOT NULL DEFAULT 0,
+    gm_rename VARCHAR(100),
+    gm_level INT NOT NULL DEFAULT 1
+) DEFAULT CHARSET = utf8mb4;
+
+-- A grant of one menu in one company, to one user id (ID_USER) or to one user type (GB_USER).
+CREATE TABLE IF NOT EXISTS menu_right (
+    CD_CORP VARCHAR(20) NOT NULL,
+    ID_USER VARCHAR(50),
+    GB_USER VARCHAR(10),
+    gm_code VARCHAR(20) NOT NULL,
+    gm_new VARCHAR(1),
+    gm_sel VARCHAR(1),
+    gm_sav VARCHAR(1),
+    gm_del VARCHAR(1),
+    gm_lineadd VARCHAR(1),
+    gm_linedel VARCHAR(1)
+) DEFAULT CHARSET = utf8mb4;
