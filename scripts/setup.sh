@@ -8,7 +8,7 @@ data=/var/tmp/scm-mariadb
 sock=$data/mysqld.sock
 
 missing=""
-for package in mono-complete mariadb-server; do
+for package in mono-complete mariadb-server mono-fastcgi-server4 nginx curl; do
     dpkg -s "$package" >/dev/null 2>&1 || missing="$missing $package"
 done
 if [ -n "$missing" ]; then

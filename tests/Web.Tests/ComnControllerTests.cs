@@ -6,7 +6,6 @@ using System.Reflection;
 using System.Threading;
 using System.Web.Mvc;
 using DorleVia.Controllers;
-using DorleVia.Models;
 using DorleVia.Models.Dto.SCMDL;
 using DorleVia.Models.Model.Home;
 using Xunit;
@@ -15,9 +14,7 @@ namespace DorleVia.Tests
 {
     public class ComnControllerTests
     {
-        private class TestController : ComnController { }
-
-        private readonly TestController controller = Db.WithSession(new TestController());
+        private readonly HomeController controller = Db.WithSession(new HomeController());
 
         [Fact]
         public void ConvertExcel_WritesHeadersAndOneRowPerItem_AndAnUnknownColumnAsAnEmptyCell()
