@@ -268,7 +268,7 @@ namespace DorleVia.Controllers
             string strLocalTime = "";
 
             if (type == null)
-                type = "yyyy-MM-dd HH:mm:ss.sss";
+                type = "yyyy-MM-dd HH:mm:ss.fff";
 
             //현재 세계 표준시(서버타임 : 스페인쪽 기준)
             DateTime nowServerTime = DateTime.Now.AddHours(-9);

@@ -93,6 +93,8 @@ namespace DorleVia.Tests
             Assert.InRange((controller.getLocalTime("+0800") - standard.AddHours(8)).TotalSeconds, 0, 5);
             string local = controller.getLocalTimeString("+0830", "yyyy-MM-dd HH:mm:ss");
             Assert.InRange((DateTime.ParseExact(local, "yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture) - standard.AddHours(8).AddMinutes(30)).TotalSeconds, -1, 5);
+            string plain = controller.getLocalTimeString("+0000");
+            Assert.InRange((DateTime.ParseExact(plain, "yyyy-MM-dd HH:mm:ss.fff", CultureInfo.InvariantCulture) - standard).TotalSeconds, -1, 5);
         }
 
         [Fact]
