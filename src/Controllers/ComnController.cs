@@ -7,6 +7,7 @@ namespace DorleVia.Controllers
     using System.IO;
     using System.Security.Cryptography;
     using System.Text;
+    using System.Text.RegularExpressions;
     using System.Web;
     using System.Web.Mvc;
     using System.Web.UI;
@@ -108,7 +109,7 @@ namespace DorleVia.Controllers
                         {
                             // Null values format as "", so a null and a missing property both give
                             // an empty cell.
-                            writer.Write(string.Format("{0}", item.GetType().GetProperty(column).GetValue(item, null)));
+                            writer.WriteEncodedText(string.Format("{0}", item.GetType().GetProperty(column).GetValue(item, null)));
                         }
                         catch (Exception ex)
                         {
@@ -207,19 +208,20 @@ namespace DorleVia.Controllers
             ArrayList list = new ArrayList();
             jsonText = jsonText.Replace("},{", "}@{");
 
-            string[] rows = jsonText.Split('@');
+            string[] rows = jsonText.Split(new[] { "}@{" }, StringSplitOptions.None);
             foreach (string row in rows)
             {
-                string[] columns = row.Replace("{", "").Replace("}", "").Split(',');
+                // A comma inside a quoted value does not end the column.
+                string[] columns = Regex.Split(row.Replace("{", "").Replace("}", ""), ",(?=(?:[^\"]*\"[^\"]*\")*[^\"]*$)");
                 string key;
                 string value;
                 Hashtable item = new Hashtable();
 
                 foreach (string column in columns)
                 {
-                    string[] values = column.Split(':');
-                    key = values[0];
-                    value = values[1];
+                    string[] values = column.Split(new[] { ':' }, 2);
+                    key = values[0].Trim('"');
+                    value = values[1].Trim('"');
                     item.Add(key, value);
                 }
                 list.Add(item);
@@ -438,6 +440,7 @@ namespace DorleVia.Controllers
         /// </summary>
         /// <param name="RootPath"></param>
         /// <param name="logMessage"></param>
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         public static void DirectWriteLog(string RootPath, string logMessage)
         {
             // RootPath is joined to the name as-is, so it must end with a path separator, or the
@@ -456,8 +459,8 @@ namespace DorleVia.Controllers
 
             try
             {
-                // Appends to today's file or creates it. Two requests creating it at the same
-                // moment can make CreateNew throw.
+                // Appends to today's file or creates it. Calls run one at a time, so two requests
+                // never open the file together.
                 if (System.IO.File.Exists(RootPath + FileName))
                     fw = new FileStream(RootPath + FileName, FileMode.Append);
                 else

@@ -4,6 +4,7 @@ using System.Globalization;
 using System.IO;
 using System.Reflection;
 using System.Threading;
+using System.Threading.Tasks;
 using System.Web.Mvc;
 using DorleVia.Controllers;
 using DorleVia.Models.Dto.SCMDL;
@@ -69,6 +70,11 @@ namespace DorleVia.Tests
             Assert.Equal(2, rows.Count);
             Assert.Equal("1", ((Hashtable)rows[0])["a"]);
             Assert.Equal("y", ((Hashtable)rows[1])["b"]);
+
+            Hashtable quoted = (Hashtable)controller.ConverterJsonText("{\"time\":\"12:30\",\"note\":\"a, b\",\"mail\":\"kim@scm.kr\"}")[0];
+            Assert.Equal("12:30", quoted["time"]);
+            Assert.Equal("a, b", quoted["note"]);
+            Assert.Equal("kim@scm.kr", quoted["mail"]);
         }
 
         [Fact]
@@ -130,6 +136,9 @@ namespace DorleVia.Tests
             Assert.Equal(2, lines.Length);
             Assert.Matches(@"^\[\d{4}-\d\d-\d\d \d\d:\d\d:\d\d\]first$", lines[0]);
             Assert.EndsWith("]second", lines[1]);
+
+            Parallel.For(0, 500, i => Log.DirectWriteLog(folder, "parallel"));
+            Assert.Equal(502, File.ReadAllLines(folder + DateTime.Now.ToString("yyyy-MM-dd") + "_WriteLog.log").Length);
         }
     }
 }

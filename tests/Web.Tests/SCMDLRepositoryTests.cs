@@ -1,8 +1,16 @@
 using System;
 using System.Linq;
 using DorleVia.Models.Dto;
+using DorleVia.Models.Dto.Home;
+using DorleVia.Models.Dto.POPUP;
 using DorleVia.Models.Dto.SCMDL;
+using DorleVia.Models.Dto.SCMNT;
+using DorleVia.Models.Dto.SysLogin;
+using DorleVia.Models.Repository.Home;
+using DorleVia.Models.Repository.POPUP;
 using DorleVia.Models.Repository.SCMDL;
+using DorleVia.Models.Repository.SCMNT;
+using DorleVia.Models.Repository.SysLogin;
 using Xunit;
 
 namespace DorleVia.Tests
@@ -58,6 +66,16 @@ namespace DorleVia.Tests
             repository.RollBack();
 
             Assert.Equal("TSX0001", repository.SelectString("SCMDL.SP_WEB_SEQNO_S", order));
+        }
+
+        [Fact]
+        public void Insert_ThatFails_ThrowsToTheCaller_InEachRepository()
+        {
+            Assert.ThrowsAny<Exception>(() => repository.Insert("SCMDL.SP_SCM_RETURN_D_I", new SCMDLDto()));
+            Assert.ThrowsAny<Exception>(() => new SCMNTRepository().Insert("SCMNT.MI_USERINFO_WEB_I", new SCMNTDto()));
+            Assert.ThrowsAny<Exception>(() => new SysLoginRepository().Insert("SysLogin.NoSuchStatement", new SysDto()));
+            Assert.ThrowsAny<Exception>(() => new HomeRepository().Insert("Home.NoSuchStatement", new HomeDto()));
+            Assert.ThrowsAny<Exception>(() => new POPUPRepository().Insert("POPUP.NoSuchStatement", new POPUPDto()));
         }
 
         [Fact]

@@ -43,7 +43,7 @@ namespace DorleVia.Models.Repository.Home
             }
             catch
             {
-
+                throw;
             }
         }
 

@@ -53,7 +53,7 @@ namespace DorleVia.Models.Repository.POPUP
             }
             catch
             {
-
+                throw;
             }
         }
 

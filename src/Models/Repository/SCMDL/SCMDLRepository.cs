@@ -60,7 +60,7 @@ namespace DorleVia.Models.Repository.SCMDL
             }
             catch
             {
-
+                throw;
             }
         }
 

@@ -52,7 +52,7 @@ namespace DorleVia.Models.Repository.SCMNT
             }
             catch
             {
-
+                throw;
             }
         }
 

@@ -57,7 +57,7 @@ namespace DorleVia.Models.Repository.SysLogin
             }
             catch
             {
-
+                throw;
             }
         }
 
