@@ -94,7 +94,6 @@ namespace DorleVia.Controllers
                 }
                 writer.RenderEndTag();
 
-                var e = sw.Encoding;
                 writer.RenderBeginTag(HtmlTextWriterTag.Tbody);
 
                 foreach (var item in list)
@@ -111,7 +110,7 @@ namespace DorleVia.Controllers
                             // an empty cell.
                             writer.WriteEncodedText(string.Format("{0}", item.GetType().GetProperty(column).GetValue(item, null)));
                         }
-                        catch (Exception ex)
+                        catch (Exception)
                         {
                             writer.Write("");
                         }
@@ -127,7 +126,7 @@ namespace DorleVia.Controllers
 
                 return sw.ToString();
             }
-            catch(Exception ex)
+            catch(Exception)
             {
                 return "";
             }
@@ -244,7 +243,7 @@ namespace DorleVia.Controllers
             System.Threading.Thread.CurrentThread.CurrentCulture = System.Globalization.CultureInfo.CreateSpecificCulture(strCulture);
             System.Threading.Thread.CurrentThread.CurrentUICulture = new System.Globalization.CultureInfo(strCulture);
 
-            System.Resources.ResourceSet resourceSet = Resources.Resource.ResourceManager.GetResourceSet(new System.Globalization.CultureInfo(strCulture), true, false);
+            Resources.Resource.ResourceManager.GetResourceSet(new System.Globalization.CultureInfo(strCulture), true, false);
         }
 
         public string getLanguageItem(string param)
@@ -279,11 +278,11 @@ namespace DorleVia.Controllers
             if (defTime == null)
                 return strLocalTime;
 
-            string su = defTime.Substring(0, 1); //플러스(+) 또는 마이너스(-) 체크
-            string hour = "" + su + defTime.Substring(1, 2);
+            string sign = defTime.Substring(0, 1); //플러스(+) 또는 마이너스(-) 체크
+            string hour = sign + defTime.Substring(1, 2);
             // The sign is put on the minutes too, so "-0530" moves back 5 hours and 30 minutes,
             // and "+0830" moves forward 8 hours 30 minutes.
-            string minute = "" + su + defTime.Substring(3, 2);
+            string minute = sign + defTime.Substring(3, 2);
 
             if (defTime != null)
             {
@@ -313,9 +312,9 @@ namespace DorleVia.Controllers
             if (defTime == null)
                 return returnTime;
 
-            string su = defTime.Substring(0, 1); //플러스(+) 또는 마이너스(-) 체크
-            string hour = "" + su + defTime.Substring(1, 2);
-            string minute = "" + su + defTime.Substring(3, 2);
+            string sign = defTime.Substring(0, 1); //플러스(+) 또는 마이너스(-) 체크
+            string hour = sign + defTime.Substring(1, 2);
+            string minute = sign + defTime.Substring(3, 2);
 
             if (defTime != null)
             {
@@ -363,7 +362,7 @@ namespace DorleVia.Controllers
                 string cipherText = System.Convert.ToBase64String(cipherBytes);
                 return cipherText;
             }
-            catch(Exception ex)
+            catch(Exception)
             {
                 return Input;
             }
@@ -402,7 +401,7 @@ namespace DorleVia.Controllers
                 string returnText = System.Text.Encoding.Unicode.GetString(plainTextBytes, 0, decryptedCount);
                 return returnText;
             }
-            catch(Exception ex)
+            catch(Exception)
             {
                 return Input;
             }
@@ -423,7 +422,6 @@ namespace DorleVia.Controllers
 
             if (returnValue.Length > 0)
                 returnValue = returnValue.Substring(0, returnValue.Length - 1);
-            returnValue = returnValue ?? "";
 
             return returnValue;
         }
