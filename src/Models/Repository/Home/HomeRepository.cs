@@ -37,14 +37,7 @@ namespace DorleVia.Models.Repository.Home
 
         public void Insert(string SqlMap, HomeDto HMD)
         {
-            try
-            {
-                Mapper.Instance().Insert(SqlMap, HMD);
-            }
-            catch
-            {
-                throw;
-            }
+            Mapper.Instance().Insert(SqlMap, HMD);
         }
 
         public void Update(string SqlMap, HomeDto HMD)

@@ -47,14 +47,7 @@ namespace DorleVia.Models.Repository.POPUP
 
         public void Insert(string SqlMap, POPUPDto POPUPD)
         {
-            try
-            {
-                Mapper.Instance().Insert(SqlMap, POPUPD);
-            }
-            catch
-            {
-                throw;
-            }
+            Mapper.Instance().Insert(SqlMap, POPUPD);
         }
 
         public void Update(string SqlMap, POPUPDto POPUPD)

@@ -54,14 +54,7 @@ namespace DorleVia.Models.Repository.SCMDL
 
         public void Insert(string SqlMap, SCMDLDto MD)
         {
-            try
-            {
-                Mapper.Instance().Insert(SqlMap, MD);
-            }
-            catch
-            {
-                throw;
-            }
+            Mapper.Instance().Insert(SqlMap, MD);
         }
 
         public void Update(string SqlMap, SCMDLDto MD)

@@ -46,14 +46,7 @@ namespace DorleVia.Models.Repository.SCMNT
 
         public void Insert(string SqlMap, SCMNTDto MD)
         {
-            try
-            {
-                Mapper.Instance().Insert(SqlMap, MD);
-            }
-            catch
-            {
-                throw;
-            }
+            Mapper.Instance().Insert(SqlMap, MD);
         }
 
         public void Update(string SqlMap, SCMNTDto MD)

@@ -51,14 +51,7 @@ namespace DorleVia.Models.Repository.SysLogin
 
         public void Insert(string SqlMap, SysDto SLD)
         {
-            try
-            {
-                Mapper.Instance().Insert(SqlMap, SLD);
-            }
-            catch
-            {
-                throw;
-            }
+            Mapper.Instance().Insert(SqlMap, SLD);
         }
 
         public void Update(string SqlMap, SysDto SLD)
