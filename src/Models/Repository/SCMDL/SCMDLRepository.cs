@@ -72,39 +72,32 @@ namespace DorleVia.Models.Repository.SCMDL
         #region 입고승인
         public string SCM_ConfirmOrder_I(string SqlMap, SCMDLDto MD)
         {
-            string msg = "";
-
             Mapper.Instance().Update(SqlMap, MD);
 
-            msg = "Y";
-
-            return msg;
+            return "Y";
         }
         
         public string SCM_ConfirmOrder_All_I(SCMDLDto MD)
         {
             string msg = "";
 
-            string[] separator1 = new string[] { "@@" };
+            string[] separator = new string[] { "@@" };
 
-            string[] gridItemCol1 = MD.TX_GRIDDATA.Substring(0, MD.TX_GRIDDATA.Length - 1).Split(separator1, StringSplitOptions.None);
+            string[] gridRows = MD.TX_GRIDDATA.Substring(0, MD.TX_GRIDDATA.Length - 1).Split(separator, StringSplitOptions.None);
 
             try
             {
                 Mapper.Instance().BeginTransaction();
 
-                foreach (string GridRowData1 in gridItemCol1)
+                foreach (string gridRow in gridRows)
                 {
-                    string[] gridRowCol1 = null;
-                    gridRowCol1 = GridRowData1.Split(new Char[] { '^' });
+                    string[] gridRowCols = gridRow.Split(new Char[] { '^' });
 
-                    MD.NO_PMOR = gridRowCol1[0].ToString();
-                    MD.NO_PMORSUB = gridRowCol1[1].ToString();
-                    MD.CK_CONFIRM = gridRowCol1[2].ToString();
+                    MD.NO_PMOR = gridRowCols[0];
+                    MD.NO_PMORSUB = gridRowCols[1];
+                    MD.CK_CONFIRM = gridRowCols[2];
 
                     Mapper.Instance().Update("SCMDL.SCM_OrderConfrim_I", MD);
-
-                    gridRowCol1 = null;
                 }
 
                 msg = "Y^";
@@ -129,40 +122,37 @@ namespace DorleVia.Models.Repository.SCMDL
         {
             string msg = "";
 
-            string[] separator1 = new string[] { "@@" };
+            string[] separator = new string[] { "@@" };
 
-            string[] gridItemCol1 = MD.TX_GRIDDATA.Substring(0, MD.TX_GRIDDATA.Length - 1).Split(separator1, StringSplitOptions.None);
+            string[] gridRows = MD.TX_GRIDDATA.Substring(0, MD.TX_GRIDDATA.Length - 1).Split(separator, StringSplitOptions.None);
 
             try
             {
                 Mapper.Instance().BeginTransaction();
 
-                foreach (string GridRowData1 in gridItemCol1)
+                foreach (string gridRow in gridRows)
                 {
-                    string[] gridRowCol1 = null;
-                    gridRowCol1 = GridRowData1.Split(new Char[] { '^' });
+                    string[] gridRowCols = gridRow.Split(new Char[] { '^' });
 
-                    MD.CD_SYSITEM = gridRowCol1[0].ToString();
-                    MD.DELIVERY = gridRowCol1[1].ToString();
-                    MD.QT_UNITPERORDER = decimal.Parse(gridRowCol1[2].ToString());
-                    MD.QT_INBOX = decimal.Parse(gridRowCol1[3].ToString());
-                    MD.QT_WEIGHT = decimal.Parse(gridRowCol1[4].ToString());
-                    MD.ORIGIN = gridRowCol1[5].ToString();
-                    MD.DIVSAVE = gridRowCol1[6].ToString();
-                    MD.CD_BIGBAR = gridRowCol1[7].ToString();
-                    MD.CD_MIDBAR = gridRowCol1[8].ToString();
-                    MD.CD_SMALLBAR = gridRowCol1[9].ToString();
-                    MD.CD_QR = gridRowCol1[10].ToString();
-                    MD.AM_PACKAGESIZE = decimal.Parse(gridRowCol1[11].ToString());
-                    MD.QT_BIGBOX = decimal.Parse(gridRowCol1[12].ToString());
-                    MD.QT_MIDBOX = decimal.Parse(gridRowCol1[13].ToString());
-                    MD.CD_CUSTITEM = gridRowCol1[14].ToString();
-                    MD.NM_ITEM_SEP = gridRowCol1[15].ToString();
-                    MD.CD_BUSIDIV = gridRowCol1[16].ToString();
-                    MD.QT_MINPERORDER = decimal.Parse(gridRowCol1[17].ToString());
+                    MD.CD_SYSITEM = gridRowCols[0];
+                    MD.DELIVERY = gridRowCols[1];
+                    MD.QT_UNITPERORDER = decimal.Parse(gridRowCols[2]);
+                    MD.QT_INBOX = decimal.Parse(gridRowCols[3]);
+                    MD.QT_WEIGHT = decimal.Parse(gridRowCols[4]);
+                    MD.ORIGIN = gridRowCols[5];
+                    MD.DIVSAVE = gridRowCols[6];
+                    MD.CD_BIGBAR = gridRowCols[7];
+                    MD.CD_MIDBAR = gridRowCols[8];
+                    MD.CD_SMALLBAR = gridRowCols[9];
+                    MD.CD_QR = gridRowCols[10];
+                    MD.AM_PACKAGESIZE = decimal.Parse(gridRowCols[11]);
+                    MD.QT_BIGBOX = decimal.Parse(gridRowCols[12]);
+                    MD.QT_MIDBOX = decimal.Parse(gridRowCols[13]);
+                    MD.CD_CUSTITEM = gridRowCols[14];
+                    MD.NM_ITEM_SEP = gridRowCols[15];
+                    MD.CD_BUSIDIV = gridRowCols[16];
+                    MD.QT_MINPERORDER = decimal.Parse(gridRowCols[17]);
                     Mapper.Instance().Update("SCMDL.SCM_ITEM_I", MD);
-
-                    gridRowCol1 = null;
                 }
                 msg = "Y^";
                 Mapper.Instance().CommitTransaction();
@@ -182,9 +172,9 @@ namespace DorleVia.Models.Repository.SCMDL
         {
             string msg = "";
 
-            string[] separator1 = new string[] { "@@" };
-            string[] gridItemCol1 = MD.TX_GRIDDATA.Substring(0, MD.TX_GRIDDATA.Length - 1).Split(separator1, StringSplitOptions.None);
-            string[] gridRowCol1;
+            string[] separator = new string[] { "@@" };
+            string[] gridRows = MD.TX_GRIDDATA.Substring(0, MD.TX_GRIDDATA.Length - 1).Split(separator, StringSplitOptions.None);
+            string[] gridRowCols;
             string SoNo="";
             try
             {
@@ -209,61 +199,58 @@ namespace DorleVia.Models.Repository.SCMDL
                 }
                 else
                 {
-                    SoNo = MD.SoNo.ToString();
+                    SoNo = MD.SoNo;
                 }
                 Mapper.Instance().Insert("SCMDL.SP_SM_ORDER_HQ_WEB_H_I", MD);
-                foreach (string GridRowData1 in gridItemCol1)
+                foreach (string gridRow in gridRows)
                 {
-                    gridRowCol1 = null;
-                    gridRowCol1 = GridRowData1.Split(new Char[] { '^' });
+                    gridRowCols = gridRow.Split(new Char[] { '^' });
 
-                    MD.SoSubNo = gridRowCol1[0].ToString();
-                    string conData = gridRowCol1[1].ToString();
+                    MD.SoSubNo = gridRowCols[0];
+                    string conData = gridRowCols[1];
                     if (conData != null && conData != "")
                     {
                         conData = conData.Replace("-", "");
                     }
                     MD.ConDate = conData;
-                    MD.ManCode = gridRowCol1[2].ToString();
-                    MD.CustCode = gridRowCol1[3].ToString();
-                    MD.gDelivery = gridRowCol1[4].ToString();
-                    MD.itemcode = gridRowCol1[5].ToString();
-                    MD.Qty = decimal.Parse(gridRowCol1[6].ToString());
+                    MD.ManCode = gridRowCols[2];
+                    MD.CustCode = gridRowCols[3];
+                    MD.gDelivery = gridRowCols[4];
+                    MD.itemcode = gridRowCols[5];
+                    MD.Qty = decimal.Parse(gridRowCols[6]);
 
 
 
-                    MD.UnitPrice = decimal.Parse(gridRowCol1[7].ToString());
-                    MD.Amount = decimal.Parse(gridRowCol1[8].ToString());
-                    MD.VatAmt = decimal.Parse(gridRowCol1[9].ToString());
-                    string deliDate = gridRowCol1[10].ToString();
+                    MD.UnitPrice = decimal.Parse(gridRowCols[7]);
+                    MD.Amount = decimal.Parse(gridRowCols[8]);
+                    MD.VatAmt = decimal.Parse(gridRowCols[9]);
+                    string deliDate = gridRowCols[10];
                     if (deliDate != null && deliDate != "")
                     {
                         deliDate = deliDate.Replace("-", "");
                     }
                     MD.DelDate = deliDate;
-                    string dtdate = gridRowCol1[11].ToString();
+                    string dtdate = gridRowCols[11];
                     if (dtdate != null && dtdate != "")
                     {
                         dtdate = dtdate.Replace("-", "");
                     }
                     MD.Duedate = dtdate;
-                    MD.Remark = gridRowCol1[12].ToString();
-                    MD.deliorder = gridRowCol1[13].ToString();
-                    MD.dorderphone = gridRowCol1[14].ToString();
-                    MD.delito = gridRowCol1[15].ToString();
-                    MD.deliadress = gridRowCol1[16].ToString();
-                    MD.tophone = gridRowCol1[17].ToString();
-                    MD.delirequest = gridRowCol1[18].ToString();
-                    MD.MeNo = gridRowCol1[19].ToString();
-                    MD.Price = decimal.Parse(gridRowCol1[20].ToString());
-                    MD.rate = decimal.Parse(gridRowCol1[21].ToString());
-                    MD.Chk_HW = gridRowCol1[22].ToString();
-                    MD.PriceDiv = gridRowCol1[23].ToString();
-                    MD.SaleDiv = gridRowCol1[24].ToString();
-                    MD.gDeliverySub = gridRowCol1[25].ToString();
+                    MD.Remark = gridRowCols[12];
+                    MD.deliorder = gridRowCols[13];
+                    MD.dorderphone = gridRowCols[14];
+                    MD.delito = gridRowCols[15];
+                    MD.deliadress = gridRowCols[16];
+                    MD.tophone = gridRowCols[17];
+                    MD.delirequest = gridRowCols[18];
+                    MD.MeNo = gridRowCols[19];
+                    MD.Price = decimal.Parse(gridRowCols[20]);
+                    MD.rate = decimal.Parse(gridRowCols[21]);
+                    MD.Chk_HW = gridRowCols[22];
+                    MD.PriceDiv = gridRowCols[23];
+                    MD.SaleDiv = gridRowCols[24];
+                    MD.gDeliverySub = gridRowCols[25];
                     Mapper.Instance().Insert("SCMDL.SP_SM_ORDER_HQ_WEB_D_I", MD);
-
-                    gridRowCol1 = null;
                 }
                 msg = "Y^" + SoNo;
                 Mapper.Instance().CommitTransaction();
@@ -361,9 +348,9 @@ namespace DorleVia.Models.Repository.SCMDL
         {
             string msg = "";
 
-            string[] separator1 = new string[] { "@@" };
-            string[] gridItemCol1 = MD.TX_GRIDDATA.Substring(0, MD.TX_GRIDDATA.Length - 1).Split(separator1, StringSplitOptions.None);
-            string[] gridRowCol1;
+            string[] separator = new string[] { "@@" };
+            string[] gridRows = MD.TX_GRIDDATA.Substring(0, MD.TX_GRIDDATA.Length - 1).Split(separator, StringSplitOptions.None);
+            string[] gridRowCols;
             string NoPapers = "";
             try
             {
@@ -387,28 +374,25 @@ namespace DorleVia.Models.Repository.SCMDL
                 }
                 else
                 {
-                    NoPapers = MD.NO_SCMRT.ToString();
+                    NoPapers = MD.NO_SCMRT;
                 }
                 Mapper.Instance().Insert("SCMDL.SP_SCM_RETURN_H_I", MD);
-                foreach (string GridRowData1 in gridItemCol1)
+                foreach (string gridRow in gridRows)
                 {
-                    gridRowCol1 = null;
-                    gridRowCol1 = GridRowData1.Split(new Char[] { '^' });
+                    gridRowCols = gridRow.Split(new Char[] { '^' });
 
-                    MD.NO_SCMRTSUB = gridRowCol1[0].ToString();
-                    MD.NO_PMCR = gridRowCol1[1].ToString();
-                    MD.NO_PMCRSUB = gridRowCol1[2].ToString();
-                    MD.CD_SYSITEM = gridRowCol1[3].ToString();
-                    MD.CD_ITEM = gridRowCol1[4].ToString();
-                    MD.QT_RETURN = decimal.Parse(gridRowCol1[5].ToString());
-                    MD.UP_PRICE = decimal.Parse(gridRowCol1[6].ToString());
-                    MD.TX_NOTE = gridRowCol1[7].ToString();
-                    MD.CD_RETURN = gridRowCol1[8].ToString();
-                    MD.CD_SHOP = gridRowCol1[9].ToString();
+                    MD.NO_SCMRTSUB = gridRowCols[0];
+                    MD.NO_PMCR = gridRowCols[1];
+                    MD.NO_PMCRSUB = gridRowCols[2];
+                    MD.CD_SYSITEM = gridRowCols[3];
+                    MD.CD_ITEM = gridRowCols[4];
+                    MD.QT_RETURN = decimal.Parse(gridRowCols[5]);
+                    MD.UP_PRICE = decimal.Parse(gridRowCols[6]);
+                    MD.TX_NOTE = gridRowCols[7];
+                    MD.CD_RETURN = gridRowCols[8];
+                    MD.CD_SHOP = gridRowCols[9];
 
                     Mapper.Instance().Insert("SCMDL.SP_SCM_RETURN_D_I", MD);
-
-                    gridRowCol1 = null;
                 }
                 msg = "Y^" + NoPapers;
                 Mapper.Instance().CommitTransaction();
