@@ -165,7 +165,7 @@ namespace DorleVia.Controllers
 
         /// <summary>
         /// 사용자 정보
-        /// api.common.interceptor.UserInfoManager 를 이용하여 세션에 저장된
+        /// UserInfoManager 를 이용하여 세션에 저장된
         /// 사용자 정보를 객체 형태로 핸들링이 가능함.
         /// </summary>
         protected UserInfo UserInfo
